@@ -67,6 +67,8 @@ namespace VRAd {
 
         public void Submit () {
             Report();
+            maxViewEffectiveness = 0f;
+            visibleTime = isVisible ? DateTime.Now : (DateTime?)null;
             reporter.SubmitReport();
         }
     }

@@ -59,7 +59,7 @@ public class Honeycomb : MonoBehaviour
 			               Screen.width, Screen.height,
 			               SystemInfo.deviceModel, LanguageHelper.Get2LetterISOCodeFromSystemLanguage(),
 			               carrier.value, carrier_code.value,
-			               (int)hc_gender, int.Parse(demo_age.value));
+			               (int)hc_gender, demo_age.IsSet ? int.Parse(demo_age.value) : 0);
 		
 
 			var rc = honeycomb_requestAd(w, h, (int)AdType.Image, new string[]{}, 0);

@@ -25,33 +25,37 @@ namespace VRAd.Tests {
             return ad;
         }
 
-        [Fact]
-        public void RequestsAndShowsAnAd () {
-            var texture = StartAd("banner_320x50", "30").GetComponent<Renderer>().material.mainTexture;
+        [Theory]
+        [InlineData("30", "gender=2 age=30")]
+        [InlineData("", "gender=2 age=0")]
+        public void RequestsAndShowsAnAd (string demo_age, string sent) {
+            var texture = StartAd("banner_320x50", demo_age).GetComponent<Renderer>().material.mainTexture;
             Assert.Equal(320, texture.width);
             Assert.Equal(50, texture.height);
-            Assert.Contains("gender=2 age=30", File.ReadAllText("honeycomb.log"));
+            Assert.Contains(sent, File.ReadAllText("honeycomb.log"));
+        }
+
+        [Fact]
+        public void ShowsNoAdWithoutFill () {
+            Assert.Null(StartAd("banner_300x250", "30").GetComponent<Renderer>().material.mainTexture);
         }
 
         [Theory]
-        [InlineData("banner_300x250", "30")]
-        [InlineData("banner_320x50", "")]
-        public void ShowsNoAdWithoutFillOrAge (string dimension, string demo_age) {
-            Assert.Null(StartAd(dimension, demo_age).GetComponent<Renderer>().material.mainTexture);
-        }
-
-        [Theory]
-        [InlineData(1100, true)]
-        [InlineData(100, false)]
-        public void ReportsAViewLongEnough (int visibleMilliseconds, bool reported) {
+        [InlineData(1100, true, false)]
+        [InlineData(100, false, false)]
+        [InlineData(1100, true, true)]
+        public void ReportsAViewLongEnoughOnce (int visibleMilliseconds, bool reported, bool quitWhileVisible) {
             var ad = StartAd("banner_320x50", "30");
             ad.SendMessage("OnBecameVisible");
             Thread.Sleep(visibleMilliseconds);
+            if (quitWhileVisible) {
+                ad.SendMessage("OnApplicationQuit");
+            }
             ad.SendMessage("OnBecameInvisible");
             ad.SendMessage("OnApplicationQuit");
             var log = File.ReadAllText("honeycomb.log");
             Assert.Equal(reported, Regex.IsMatch(log, @"report file:///\S+/ads/320x50\.png 1 100"));
-            Assert.Equal(reported, log.Contains("report"));
+            Assert.Equal(reported ? 1 : 0, Regex.Matches(log, "report").Count);
         }
 
         [Fact]
