@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace VRAd {
     public class Toolkit {
-        private static System.Collections.Generic.Dictionary<GameObject, Ad> Ads = new System.Collections.Generic.Dictionary<GameObject, Ad>();
+        private static Dictionary<GameObject, Ad> Ads = new Dictionary<GameObject, Ad>();
 
         private static Transform viewerTransform;
 
