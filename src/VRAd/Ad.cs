@@ -27,8 +27,7 @@ namespace VRAd {
                 var viewerForward = viewerTransform.forward;
                 var objectForward = objectTransform.forward;
                 var dist = Mathf.Clamp(Vector3.Distance(viewerForward, objectForward), 0f, Mathf.Sqrt(2));
-                var effect = 1f - Mathf.InverseLerp(0f, Mathf.Sqrt(2), dist);
-                return effect;
+                return 1f - Mathf.InverseLerp(0f, Mathf.Sqrt(2), dist);
             }
         }
 
