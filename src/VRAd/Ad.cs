@@ -15,8 +15,8 @@ namespace VRAd {
         private bool isVisible = false;
         private DateTime? visibleTime = null;
 
-        public Ad(string reportURL, Transform viewerTransform, Transform objectTransform) {
-            reporter = new Reporter(reportURL);
+        public Ad(string adURL, Transform viewerTransform, Transform objectTransform) {
+            reporter = new Reporter(adURL);
             
             this.viewerTransform = viewerTransform;
             this.objectTransform = objectTransform;

@@ -77,10 +77,10 @@ public class Honeycomb : MonoBehaviour
 		}
 	}
 
-	public static void SubmitViewReport(string reportURL, Report report)
+	public static void SubmitViewReport(string adURL, Report report)
 	{
 		try {
-			honeycomb_submitViewReport(reportURL, report.viewDuration, report.viewEffectiveness);
+			honeycomb_submitViewReport(adURL, report.viewDuration, report.viewEffectiveness);
 		}
 		catch(Exception e) {
 			Debug.Log ("ERROR SubmitViewReport => " + e);

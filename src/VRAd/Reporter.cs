@@ -3,10 +3,10 @@ using System.Collections.Generic;
 
 namespace VRAd {
     public class Reporter {
-        private string reportURL;
+        private string adURL;
         private List<Report> reports = new List<Report>();
 
-        public Reporter(string reportURL) => this.reportURL = reportURL;
+        public Reporter(string adURL) => this.adURL = adURL;
 
         public void SaveReport(Report report) {
             reports.Add(report);
@@ -14,7 +14,7 @@ namespace VRAd {
 
         public void SubmitReport () {
             foreach (var report in reports) {
-                Honeycomb.SubmitViewReport(reportURL, report);
+                Honeycomb.SubmitViewReport(adURL, report);
             }
 
             reports.Clear();
